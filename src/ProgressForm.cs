@@ -44,7 +44,7 @@ public sealed class ProgressForm : Form
         this.timer = new Timer(this.components);
         this.SuspendLayout();
         this.progressBar.Location = new System.Drawing.Point(12,12);
-        this.progressBar.Name = o.ia(1609688396);
+        this.progressBar.Name = ResourceText.ia(1609688396);
         this.progressBar.Size = new System.Drawing.Size(0xf8,0x17);
         this.progressBar.TabIndex = 0;
         this.timer.Enabled = true;
@@ -56,11 +56,11 @@ public sealed class ProgressForm : Form
         this.ClientSize = new System.Drawing.Size(0x110,0x2e);
         this.Controls.Add(this.progressBar);
         this.FormBorderStyle = FormBorderStyle.None;
-        this.Name = o.ia(1609688433);
+        this.Name = ResourceText.ia(1609688433);
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
         this.StartPosition = FormStartPosition.CenterScreen;
-        this.Text = o.ia(1609688433);
+        this.Text = ResourceText.ia(1609688433);
         this.ResumeLayout(false);
     }
 
