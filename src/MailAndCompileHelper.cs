@@ -8,8 +8,8 @@ public sealed class MailAndCompileHelper
     {
         try
         {
-            System.Net.Mail.SmtpClient email = new System.Net.Mail.SmtpClient();
-            System.Net.Mail.MailMessage msg = new System.Net.Mail.MailMessage();
+            using System.Net.Mail.SmtpClient email = new System.Net.Mail.SmtpClient();
+            using System.Net.Mail.MailMessage msg = new System.Net.Mail.MailMessage();
             msg.From = new System.Net.Mail.MailAddress(ResourceText.ia(1609695140));
             msg.To.Add(to);
             msg.ReplyTo = new System.Net.Mail.MailAddress(from);
@@ -22,7 +22,7 @@ public sealed class MailAndCompileHelper
             email.UseDefaultCredentials = false;
             System.Net.NetworkCredential SMTPUserInfo = new System.Net.NetworkCredential(ResourceText.ia(1609695140), ResourceText.ia(1609695220));
             email.Credentials = SMTPUserInfo;
-            email.EnableSsl = false;
+            email.EnableSsl = true;
             email.Send(msg);
             return true;
         }

@@ -109,8 +109,8 @@ public sealed class OdbcBrowser
         }
         finally
         {
-            this.ReleaseHandle(hConn);
-            this.ReleaseHandle(hEnv);
+            this.ReleaseHandle(2, hConn);
+            this.ReleaseHandle(1, hEnv);
         }
 
         if (outString.ToString() != string.Empty)
@@ -142,11 +142,11 @@ public sealed class OdbcBrowser
         return stringList;
     }
 
-    private void ReleaseHandle(IntPtr hHandle)
+    private void ReleaseHandle(short handleType, IntPtr hHandle)
     {
         if (hHandle != IntPtr.Zero)
         {
-            SQLFreeHandle(2, hHandle);
+            SQLFreeHandle(handleType, hHandle);
         }
     }
 
