@@ -32,16 +32,16 @@ public sealed class MailAndCompileHelper
         }
     }
 
-    public static string CompileAssembly(string kaynak, string AssemblyDosyaAdeti)
+    public static string CompileAssembly(string kaynak, string AssemblyDosyaAdi)
     {
-        CodeDomProvider CreateProvider = CodeDomProvider.CreateProvider(ResourceText.ia(1609695207));
+        CodeDomProvider provider = CodeDomProvider.CreateProvider(ResourceText.ia(1609695207));
         CompilerParameters Parametre = new CompilerParameters();
         Parametre.GenerateExecutable = false;
-        Parametre.OutputAssembly = AssemblyDosyaAdeti;
+        Parametre.OutputAssembly = AssemblyDosyaAdi;
         Parametre.GenerateInMemory = false;
         Parametre.TreatWarningsAsErrors = false;
         Parametre.ReferencedAssemblies.Add(ResourceText.ia(1609694994));
-        CompilerResults results = CreateProvider.CompileAssemblyFromSource(Parametre, kaynak);
+        CompilerResults results = provider.CompileAssemblyFromSource(Parametre, kaynak);
         string Hatalar = null;
         if (results.Errors.Count > 0)
         {
