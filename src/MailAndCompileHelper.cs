@@ -45,10 +45,8 @@ public sealed class MailAndCompileHelper
         string Hatalar = null;
         if (results.Errors.Count > 0)
         {
-            System.Collections.IEnumerator enumerator = results.Errors.GetEnumerator();
-            while (enumerator.MoveNext())
+            foreach (CompilerError error in results.Errors)
             {
-                CompilerError error = (CompilerError)enumerator.Current;
                 Hatalar += error.ToString();
             }
             return Hatalar;
