@@ -24,14 +24,9 @@ public sealed class ProgressForm : Form
 
     protected override void Dispose(bool disposing)
     {
-        bool skip = !disposing;
-        if (!skip)
+        if (disposing && this.components != null)
         {
-            skip = this.components == null;
-            if (!skip)
-            {
-                this.components.Dispose();
-            }
+            this.components.Dispose();
         }
         // Base disposal runs on both paths, even when only unmanaged cleanup is requested.
         base.Dispose(disposing);
