@@ -17,7 +17,7 @@ public sealed class OdbcBrowser
 
         [DllImport("odbc32.dll", EntryPoint = "SQLSetEnvAttr")]
         static extern short SQLSetEnvAttr(
-            IntPtr hdbc,
+            IntPtr henv,
             int fAttribute,
             IntPtr rgbValue,
             int cbValueLength);
@@ -97,8 +97,8 @@ public sealed class OdbcBrowser
             if (0 == SQLAllocHandle(1, IntPtr.Zero, out hEnv)
                 && 0 == SQLSetEnvAttr(hEnv, 200, (System.IntPtr)3, 0)
                 && 0 == SQLAllocHandle(2, hEnv, out hConn)
-                && 99 == SQLBrowseConnect(hConn, inString, inStringLen, outString, (short)1024, out outStringLen)
-                && 99 != SQLBrowseConnect(hConn, inString, inStringLen, outString, (short)1024, out outStringLen))
+                && 99 == SQLBrowseConnect(hConn, inString, inStringLen, outString, 1024, out outStringLen)
+                && 99 != SQLBrowseConnect(hConn, inString, inStringLen, outString, 1024, out outStringLen))
             {
                 throw new ApplicationException(ResourceText.ia(1609691268));
             }
